@@ -1,0 +1,152 @@
+using System;
+using System.Drawing;
+using XRE.Utils;
+using System.Windows.Forms;
+
+namespace XRE.NodeControls
+{
+	/// <summary>
+	/// Colour values come in four layouts decided by value count: one packed ARGB value, alpha plus
+	/// RGB, three R/G/B parts, or four A/R/G/B parts.
+	/// </summary>
+	internal class ColorControl : NodeControl
+	{
+		private Label label = null;
+
+		internal ColorControl(Control parent, XRENode xreNode) : base(parent, xreNode)
+		{
+			Label label = new Label();
+			label.Bounds = new Rectangle(LabelEnd, 4, 40, 25);
+			label.BackColor = Color.FromArgb(255, this.getColorValue());
+			label.Click += this.colorSwatchClick;
+			base.BasePanel.Controls.Add(label);
+			base.AssignToolTipTo(label);
+			Label label2 = new Label();
+			label2.Bounds = new Rectangle(LabelEnd - 1, 3, 42, 27);
+			label2.BackColor = Color.White;
+			base.BasePanel.Controls.Add(label2);
+			base.AssignToolTipTo(label2);
+			this.label = new Label();
+			this.label.Bounds = new Rectangle(label.Right + 10, 10, 60, 20);
+			this.label.Font = new Font("Consolas", 9f);
+			this.setLabelText(label.BackColor.ToArgb());
+			base.BasePanel.Controls.Add(this.label);
+			base.AssignToolTipTo(this.label);
+		}
+
+		private void colorSwatchClick(object sender, EventArgs e)
+		{
+			ColorDialog colorDialog = new ColorDialog();
+			colorDialog.FullOpen = true;
+			colorDialog.Color = ((Control)sender).BackColor;
+			if (colorDialog.ShowDialog() == DialogResult.OK)
+			{
+				((Control)sender).BackColor = colorDialog.Color;
+				int num;
+				// With "bgr" the red and blue channels are swapped before storing, e.g. picked red
+				// 0x112233 is stored as 0x332211.
+				if (base.XreNode.Options.ToLower() == "bgr")
+				{
+					Color color = Color.FromArgb(255, colorDialog.Color);
+					num = Color.FromArgb(255, (int)color.B, (int)color.G, (int)color.R).ToArgb();
+				}
+				else
+				{
+					num = colorDialog.Color.ToArgb();
+				}
+				// The swatch keeps the picked colour while the node receives the swapped one, and
+				// setColorValue swaps again for single-value layouts.
+				this.setColorValue(Color.FromArgb(num));
+				this.setLabelText(num);
+			}
+		}
+
+		private Color getColorValue()
+		{
+			Color result;
+			// Reading uses the value count but writing uses the comma count of Entry, so both must
+			// agree or writes land in the wrong slots.
+			if (base.XreNode.Values.Count == 1)
+			{
+				if (base.XreNode.Options.ToLower() == "bgr")
+				{
+					Color color = Conversions.ToColor((base.XreNode.Values[0] ?? "0").ToString());
+					result = Color.FromArgb((int)color.A, (int)color.B, (int)color.G, (int)color.R);
+				}
+				else
+				{
+					result = Conversions.ToColor((base.XreNode.Values[0] ?? "0").ToString());
+				}
+			}
+			else if (base.XreNode.Values.Count == 2)
+			{
+				// For two values the second carries RGB only; alpha comes from the first and
+				// defaults to 255 when null.
+				result = Color.FromArgb(Conversions.ToInt((base.XreNode.Values[0] ?? "255").ToString(), 0), Conversions.ToColor((base.XreNode.Values[1] ?? "0").ToString()));
+			}
+			else if (base.XreNode.Values.Count == 3)
+			{
+				result = Color.FromArgb(255, Conversions.ToInt((base.XreNode.Values[0] ?? "0").ToString(), 0), Conversions.ToInt((base.XreNode.Values[1] ?? "0").ToString(), 0), Conversions.ToInt((base.XreNode.Values[2] ?? "0").ToString(), 0));
+			}
+			else
+			{
+				// Any count other than one to four is rejected, including an empty value list.
+				if (base.XreNode.Values.Count != 4)
+				{
+					throw new Exception("Invalid color coding for node " + base.XreNode.Name + ".");
+				}
+				result = Color.FromArgb(Conversions.ToInt((base.XreNode.Values[0] ?? "255").ToString(), 0), Conversions.ToInt((base.XreNode.Values[1] ?? "0").ToString(), 0), Conversions.ToInt((base.XreNode.Values[2] ?? "0").ToString(), 0), Conversions.ToInt((base.XreNode.Values[3] ?? "0").ToString(), 0));
+			}
+			return result;
+		}
+
+		private void setColorValue(Color color)
+		{
+			int num = base.XreNode.Entry.Split(new char[]
+			{
+				','
+			}).Length;
+			if (num == 1)
+			{
+				if (base.XreNode.Options.ToLower() == "bgr")
+				{
+					base.XreNode.Values[0] = Color.FromArgb((int)color.A, (int)color.B, (int)color.G, (int)color.R);
+				}
+				else
+				{
+					base.XreNode.Values[0] = color.ToArgb();
+				}
+			}
+			else if (num == 2)
+			{
+				base.XreNode.Values[0] = color.A;
+				// Masks off alpha, e.g. 0xFF112233 becomes 0x112233, since alpha is stored
+				// separately in the first value.
+				base.XreNode.Values[1] = (color.ToArgb() & 16777215);
+			}
+			else if (num == 3)
+			{
+				base.XreNode.Values[0] = color.R;
+				base.XreNode.Values[1] = color.G;
+				base.XreNode.Values[2] = color.B;
+			}
+			else
+			{
+				if (num != 4)
+				{
+					throw new Exception("Invalid color coding for node " + base.XreNode.Name + ".");
+				}
+				base.XreNode.Values[0] = color.A;
+				base.XreNode.Values[1] = color.R;
+				base.XreNode.Values[2] = color.G;
+				base.XreNode.Values[3] = color.B;
+			}
+		}
+
+		private void setLabelText(int color)
+		{
+			// Shows only the RGB part as hex; alpha is never displayed.
+			this.label.Text = "#" + Conversions.ToHex(color & 16777215, 0);
+		}
+	}
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Drawing;
+using XRE.Utils;
+using System.Windows.Forms;
+
+namespace XRE.NodeControls
+{
+	internal class NumericControl : NodeControl
+	{
+		/// <summary>
+		/// Stored values are raw; the spinner shows raw times multiplier, e.g. stored 5 with
+		/// multiplier 0.1 shows 0.5.
+		/// </summary>
+		private decimal multiplier = 1.0m;
+
+		private const int defaultNumWidth = 50;
+
+		private const int minWidth = 40;
+
+		internal NumericControl(Control parent, XRENode xreNode) : base(parent, xreNode)
+		{
+			NumericUpDown numericUpDown = new NumericUpDown();
+			numericUpDown.Bounds = new System.Drawing.Rectangle(LabelEnd, 5, 10, 10);
+			// The literal text "null" means unbounded, which uses the full range of the type.
+			bool flag = xreNode.Minimum == "null";
+			bool flag2 = xreNode.Maximum == "null";
+			this.multiplier = Conversions.ToDecimal(xreNode.Multiplier, 1m);
+			string text = (xreNode.Values[0] ?? "0").ToString();
+			switch (xreNode.Type)
+			{
+			case XRENode.NodeType.Integer:
+				numericUpDown.Minimum = (flag ? -2147483648m : Conversions.ToInt(xreNode.Minimum, 0));
+				numericUpDown.Maximum = (flag2 ? 2147483647m : Conversions.ToInt(xreNode.Maximum, 0));
+				numericUpDown.Increment = Conversions.ToInt(xreNode.Increment, 0);
+				// The raw value is clamped to the bounds before scaling, so with a multiplier
+				// other than 1 the scaled result can still fall outside Minimum and Maximum, and
+				// setting it then throws.
+				numericUpDown.Value = Utilities.Clamp<int>(Conversions.ToInt(text, 0), (int)numericUpDown.Minimum, (int)numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, 50), 40, base.DefaultControlWidth);
+				break;
+			case XRENode.NodeType.UInt:
+				numericUpDown.Minimum = (flag ? 0u : Conversions.ToUInt(xreNode.Minimum, 0u));
+				numericUpDown.Maximum = (flag2 ? uint.MaxValue : Conversions.ToUInt(xreNode.Maximum, 0u));
+				numericUpDown.Increment = Conversions.ToUInt(xreNode.Increment, 0u);
+				numericUpDown.Value = Utilities.Clamp<uint>(Conversions.ToUInt(text, 0u), (uint)numericUpDown.Minimum, (uint)numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, 50), 40, base.DefaultControlWidth);
+				break;
+			case XRENode.NodeType.Long:
+				numericUpDown.Minimum = (flag ? -9223372036854775808L : Conversions.ToLong(xreNode.Minimum, 0L));
+				numericUpDown.Maximum = (flag2 ? 9223372036854775807L : Conversions.ToLong(xreNode.Maximum, 0L));
+				numericUpDown.Increment = Conversions.ToLong(xreNode.Increment, 0L);
+				numericUpDown.Value = Utilities.Clamp<long>(Conversions.ToLong(text, 0L), (long)numericUpDown.Minimum, (long)numericUpDown.Maximum) * this.multiplier;
+				// Long and ULong default to the full control width when no width is given; the
+				// other types default to 50.
+				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, base.DefaultControlWidth), 40, base.DefaultControlWidth);
+				break;
+			case XRENode.NodeType.ULong:
+				numericUpDown.Minimum = (flag ? 0uL : Conversions.ToULong(xreNode.Minimum, 0uL));
+				numericUpDown.Maximum = (flag2 ? 18446744073709551615uL : Conversions.ToULong(xreNode.Maximum, 0uL));
+				numericUpDown.Increment = Conversions.ToULong(xreNode.Increment, 0uL);
+				numericUpDown.Value = Utilities.Clamp<ulong>(Conversions.ToULong(text, 0uL), (ulong)numericUpDown.Minimum, (ulong)numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, base.DefaultControlWidth), 40, base.DefaultControlWidth);
+				break;
+			case XRENode.NodeType.Float:
+				// decimal.MinValue and decimal.MaxValue are used instead of float bounds because
+				// NumericUpDown works in decimal.
+				numericUpDown.Minimum = (flag ? decimal.MinValue : Conversions.ToDecimal(xreNode.Minimum, 0m));
+				numericUpDown.Maximum = (flag2 ? decimal.MaxValue : Conversions.ToDecimal(xreNode.Maximum, 0m));
+				numericUpDown.Increment = Conversions.ToDecimal(xreNode.Increment, 0m);
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToDecimal(text, 0m), numericUpDown.Minimum, numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.DecimalPlaces = Conversions.ToInt(xreNode.DecimalPlaces, 0);
+				numericUpDown.ThousandsSeparator = true;
+				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, 50), 40, base.DefaultControlWidth);
+				break;
+			}
+			// Writes the clamped value back straight away, so an out-of-range stored value is
+			// corrected even when the user edits nothing. It is stored as a decimal whatever the
+			// node type.
+			xreNode.Values[0] = numericUpDown.Value / this.multiplier;
+			numericUpDown.ValueChanged += this.numericUpDown_ValueChanged;
+			base.BasePanel.Controls.Add(numericUpDown);
+			base.AssignToolTipTo(numericUpDown);
+			if (!string.IsNullOrWhiteSpace(xreNode.Unit))
+			{
+				Label label = new Label();
+				label.Location = new System.Drawing.Point(numericUpDown.Right + 5, 9);
+				label.Text = xreNode.Unit;
+				label.BackColor = System.Drawing.Color.Transparent;
+				base.AssignToolTipTo(label);
+				base.BasePanel.Controls.Add(label);
+			}
+		}
+
+		private void numericUpDown_ValueChanged(object sender, EventArgs e)
+		{
+			// Divides by the multiplier to return to raw units; a multiplier of zero would throw
+			// here.
+			base.XreNode.Values[0] = (((NumericUpDown)sender).Value / this.multiplier);
+		}
+	}
+}

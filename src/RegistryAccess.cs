@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
+
+namespace XRE
+{
+    /// <summary>
+    /// This is a helper class that deals with all the read/write operations using the Windows Registry.
+    /// </summary>
+    class RegistryAccess
+    {
+        private Microsoft.Win32.RegistryKey rootKey;
+
+        internal RegistryAccess(string rootKeyName)
+        {
+            // getRegistryKey opens the key read-only and returns null when it is missing, which is
+            // turned into an error here so later reads never meet a null root.
+            rootKey = getRegistryKey(rootKeyName);
+            if (rootKey == null)
+                throw new Exception(string.Format("Registry root key {0} does not exist.", rootKeyName));
+        }
+
+        internal List<object> GetValues(string value)
+        {
+            List<object> items = new List<object>();
+            // Each comma-separated location yields one entry, possibly null, so the list index
+            // lines up with the position in the entry string.
+            foreach (string item in value.Split(','))
+                items.Add(GetValue(item));
+
+            return items;
+        }
+
+        internal object GetValue(string key)
+        {
+            // A key has the form "sub:key:valueName"; at least one colon is needed, otherwise
+            // there is no value name.
+            string[] split = key.Split(':');
+            if (split.Length < 2)
+                return null;
+
+            string value = split[split.Length - 1];
+            // For "A:B:Size" the value name is "Size" and the subkey path becomes "A\B", relative
+            // to the root key.
+            string registryKey = key.Substring(0, key.Length - (value.Length + 1)).Replace(':', '\\');
+            RegistryKey r = rootKey.OpenSubKey(registryKey);
+
+            if (r == null)
+            {
+                Console.WriteLine(string.Format("Key \"{0}\" does not exist.", key));
+                return null;
+            }
+            
+            // Values come back as strings whatever their registry type; a missing value gives
+            // null.
+            return (r.GetValue(value) != null) ? r.GetValue(value).ToString() : null;
+        }
+
+        internal void SetValue(string key, object value)
+        {
+            string[] split = key.Split(':');
+            if (split.Length < 2)
+                return;
+
+            string subKeyValue = split[split.Length - 1];
+            string registryKey = key.Substring(0, key.Length - (subKeyValue.Length + 1)).Replace(':', '\\');
+            // Opened writable; a missing subkey is skipped silently instead of being created.
+            RegistryKey reg = rootKey.OpenSubKey(registryKey, true);
+
+            if (reg == null)
+                return;
+
+            // The existing value kind is reused, so only values that already exist can be written
+            // with their original type.
+            reg.SetValue(subKeyValue, value, reg.GetValueKind(subKeyValue));
+        }
+
+        public void WriteToRegistry(List<XRENode> nodes)
+        {
+            // The first level contains our sections. Second level contains all the tags.
+            foreach (var xreSection in nodes)
+            {
+                foreach (var xreNode in xreSection.Nodes)
+                {
+                    // Sections and other nodes without values are skipped; each value is written
+                    // to the location at the same index in Entry.
+                    if (xreNode.Values != null) // No need to check the type.
+                    {
+                        // The node Entry holds a comma separated list of locations for each value in the Value dictionary.
+                        // This means we can store nodes for different locations in the registry, all under one <Item /> tag.
+                        //
+                        // For nodes with a single value the dictionary has only one element.
+                        string[] keys = xreNode.Entry.Split(',');
+
+                        for (int i = 0; i < keys.Length; i++)
+                        {
+                            string key = keys[i];
+                            // Assumes Values has at least as many elements as Entry has
+                            // comma-separated parts.
+                            SetValue(key, xreNode.Values[i]);
+                        }
+                    }
+                }
+
+                // Recursively dig deeper.
+                WriteToRegistry(xreSection.Nodes);
+            }
+        }
+
+        internal RegistryKey getRegistryKey(string fullKey)
+        {
+            string rootKey = fullKey.Split('\\')[0];
+            RegistryKey rk;
+            switch (rootKey)
+            {
+                case "HKEY_CURRENT_USER":
+                case "HKCU":
+                    rk = Registry.CurrentUser;
+                    break;
+                case "HKEY_LOCAL_MACHINE":
+                case "HKLM":
+                    rk = Registry.LocalMachine;
+                    break;
+                default:
+                    {
+                        // Any other hive name aborts construction, which the XMLAccess constructor
+                        // reports as a loading error.
+                        throw new Exception("The only possible root values for RegistryRoot are HKCU and HKLM.");
+                    }
+            }
+
+            // Everything after the first backslash is opened under the hive, for example
+            // "HKCU\Software\X" opens "Software\X".
+            string keyToOpen = fullKey.Substring(rootKey.Length + 1);
+            return rk.OpenSubKey(keyToOpen);
+        }
+    }
+}
