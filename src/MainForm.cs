@@ -73,6 +73,8 @@ namespace XRE
             // failed; Close only queues the close, so the rest of this method still runs.
             if (xmlAccess.Nodes.Count == 0)
                 Close();
+            else if (!xmlAccess.HideDisclaimer)
+                showDisclaimer();
 
             addTitle();
             addLogo();
@@ -88,12 +90,13 @@ namespace XRE
             // Only Section nodes become tree nodes; items are shown in the panel when their
             // section is selected.
             addNodesToTree(treeView1.Nodes, xmlAccess.Nodes);
-            
+
+            // Hidden before the first selection, whose AfterSelect shows it again when the log has text.
+            linkLog.Visible = false;
+
             // If there is at least one node select the first section.
             if (treeView1.Nodes.Count > 0)
                 treeView1.SelectedNode = treeView1.Nodes[0];
-
-            linkLog.Visible = false;
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)

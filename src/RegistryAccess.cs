@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Microsoft.Win32;
 
 namespace XRE
@@ -71,8 +72,9 @@ namespace XRE
                 return;
 
             // The existing value kind is reused, so only values that already exist can be written
-            // with their original type.
-            reg.SetValue(subKeyValue, value, reg.GetValueKind(subKeyValue));
+            // with their original type. A REG_SZ value is handed over as its text.
+            RegistryValueKind kind = reg.GetValueKind(subKeyValue);
+            reg.SetValue(subKeyValue, (kind == RegistryValueKind.String) ? Convert.ToString(value, CultureInfo.InvariantCulture) : value, kind);
         }
 
         public void WriteToRegistry(List<XRENode> nodes)

@@ -42,22 +42,10 @@ namespace XRE.NodeControls
 			if (colorDialog.ShowDialog() == DialogResult.OK)
 			{
 				((Control)sender).BackColor = colorDialog.Color;
-				int num;
-				// With "bgr" the red and blue channels are swapped before storing, e.g. picked red
-				// 0x112233 is stored as 0x332211.
-				if (base.XreNode.Options.ToLower() == "bgr")
-				{
-					Color color = Color.FromArgb(255, colorDialog.Color);
-					num = Color.FromArgb(255, (int)color.B, (int)color.G, (int)color.R).ToArgb();
-				}
-				else
-				{
-					num = colorDialog.Color.ToArgb();
-				}
-				// The swatch keeps the picked colour while the node receives the swapped one, and
-				// setColorValue swaps again for single-value layouts.
-				this.setColorValue(Color.FromArgb(num));
-				this.setLabelText(num);
+				// The swatch, the label and the node all get the picked colour; setColorValue swaps
+				// red and blue for "bgr".
+				this.setColorValue(colorDialog.Color);
+				this.setLabelText(colorDialog.Color.ToArgb());
 			}
 		}
 
@@ -108,9 +96,11 @@ namespace XRE.NodeControls
 			}).Length;
 			if (num == 1)
 			{
+				// With "bgr" the red and blue channels are swapped before storing, e.g. picked
+				// 0x112233 is stored as 0x332211.
 				if (base.XreNode.Options.ToLower() == "bgr")
 				{
-					base.XreNode.Values[0] = Color.FromArgb((int)color.A, (int)color.B, (int)color.G, (int)color.R);
+					base.XreNode.Values[0] = Color.FromArgb((int)color.A, (int)color.B, (int)color.G, (int)color.R).ToArgb();
 				}
 				else
 				{

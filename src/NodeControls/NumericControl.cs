@@ -32,24 +32,23 @@ namespace XRE.NodeControls
 				numericUpDown.Minimum = (flag ? -2147483648m : Conversions.ToInt(xreNode.Minimum, 0));
 				numericUpDown.Maximum = (flag2 ? 2147483647m : Conversions.ToInt(xreNode.Maximum, 0));
 				numericUpDown.Increment = Conversions.ToInt(xreNode.Increment, 0);
-				// The raw value is clamped to the bounds before scaling, so with a multiplier
-				// other than 1 the scaled result can still fall outside Minimum and Maximum, and
-				// setting it then throws.
-				numericUpDown.Value = Utilities.Clamp<int>(Conversions.ToInt(text, 0), (int)numericUpDown.Minimum, (int)numericUpDown.Maximum) * this.multiplier;
+				// The value is scaled first and then clamped, since Minimum and Maximum are in
+				// shown units.
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToInt(text, 0) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
 				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, 50), 40, base.DefaultControlWidth);
 				break;
 			case XRENode.NodeType.UInt:
 				numericUpDown.Minimum = (flag ? 0u : Conversions.ToUInt(xreNode.Minimum, 0u));
 				numericUpDown.Maximum = (flag2 ? uint.MaxValue : Conversions.ToUInt(xreNode.Maximum, 0u));
 				numericUpDown.Increment = Conversions.ToUInt(xreNode.Increment, 0u);
-				numericUpDown.Value = Utilities.Clamp<uint>(Conversions.ToUInt(text, 0u), (uint)numericUpDown.Minimum, (uint)numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToUInt(text, 0u) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
 				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, 50), 40, base.DefaultControlWidth);
 				break;
 			case XRENode.NodeType.Long:
 				numericUpDown.Minimum = (flag ? -9223372036854775808L : Conversions.ToLong(xreNode.Minimum, 0L));
 				numericUpDown.Maximum = (flag2 ? 9223372036854775807L : Conversions.ToLong(xreNode.Maximum, 0L));
 				numericUpDown.Increment = Conversions.ToLong(xreNode.Increment, 0L);
-				numericUpDown.Value = Utilities.Clamp<long>(Conversions.ToLong(text, 0L), (long)numericUpDown.Minimum, (long)numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToLong(text, 0L) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
 				// Long and ULong default to the full control width when no width is given; the
 				// other types default to 50.
 				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, base.DefaultControlWidth), 40, base.DefaultControlWidth);
@@ -58,7 +57,7 @@ namespace XRE.NodeControls
 				numericUpDown.Minimum = (flag ? 0uL : Conversions.ToULong(xreNode.Minimum, 0uL));
 				numericUpDown.Maximum = (flag2 ? 18446744073709551615uL : Conversions.ToULong(xreNode.Maximum, 0uL));
 				numericUpDown.Increment = Conversions.ToULong(xreNode.Increment, 0uL);
-				numericUpDown.Value = Utilities.Clamp<ulong>(Conversions.ToULong(text, 0uL), (ulong)numericUpDown.Minimum, (ulong)numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToULong(text, 0uL) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
 				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, base.DefaultControlWidth), 40, base.DefaultControlWidth);
 				break;
 			case XRENode.NodeType.Float:
@@ -67,7 +66,7 @@ namespace XRE.NodeControls
 				numericUpDown.Minimum = (flag ? decimal.MinValue : Conversions.ToDecimal(xreNode.Minimum, 0m));
 				numericUpDown.Maximum = (flag2 ? decimal.MaxValue : Conversions.ToDecimal(xreNode.Maximum, 0m));
 				numericUpDown.Increment = Conversions.ToDecimal(xreNode.Increment, 0m);
-				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToDecimal(text, 0m), numericUpDown.Minimum, numericUpDown.Maximum) * this.multiplier;
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToDecimal(text, 0m) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
 				numericUpDown.DecimalPlaces = Conversions.ToInt(xreNode.DecimalPlaces, 0);
 				numericUpDown.ThousandsSeparator = true;
 				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, 50), 40, base.DefaultControlWidth);
