@@ -16,8 +16,9 @@ namespace XRE.Tests
                 + "<Section name='B'><Item entry='K:Missing' type='String' /></Section>"
                 + "</Section>"))
             {
-                setup.Key.CreateSubKey("K").SetValue("Num", 7);
-                setup.Key.CreateSubKey("K").SetValue("Text", "hi");
+                Microsoft.Win32.RegistryKey key = setup.Key.CreateSubKey("K");
+                key.SetValue("Num", 7);
+                key.SetValue("Text", "hi");
                 StringWriter log = new StringWriter();
                 Console.SetOut(log);
 
