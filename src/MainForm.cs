@@ -79,8 +79,8 @@ namespace XRE
             addTitle();
             addLogo();
 
-            // Measured after addLogo has grown the form, so the offset is the space below the
-            // panel that every later resize must keep free.
+            // Measured after addLogo has grown the form, so the offset is the space above and below
+            // the panel, the banner's included, that every later resize must keep free.
             bottomOffset = Height - panel1.Height;
 
             // Capping the width keeps the auto-sizing panel from growing sideways while it may
@@ -134,7 +134,7 @@ namespace XRE
             }
 
             // Adjust for new size needed. Resize the form if the components won't fit.
-            Height = Math.Max(Height, usedHeight + bottomOffset + yDelta);
+            Height = Math.Max(Height, usedHeight + bottomOffset);
 
             // The link only appears once something has been written to the console, which can
             // happen while controls are built above.
@@ -160,8 +160,8 @@ namespace XRE
         {
             // The log text is read when the link is clicked, so it shows everything captured up to
             // that moment.
-            LogForm logForm = new LogForm(textStreamWriter.Text);
-            logForm.ShowDialog();
+            using (LogForm logForm = new LogForm(textStreamWriter.Text))
+                logForm.ShowDialog();
         }
 
         #endregion

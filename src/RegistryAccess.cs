@@ -44,17 +44,18 @@ namespace XRE
             // For "A:B:Size" the value name is "Size" and the subkey path becomes "A\B", relative
             // to the root key.
             string registryKey = key.Substring(0, key.Length - (value.Length + 1)).Replace(':', '\\');
-            RegistryKey r = rootKey.OpenSubKey(registryKey);
-
-            if (r == null)
+            using (RegistryKey r = rootKey.OpenSubKey(registryKey))
             {
-                Console.WriteLine(string.Format("Key \"{0}\" does not exist.", key));
-                return null;
+                if (r == null)
+                {
+                    Console.WriteLine(string.Format("Key \"{0}\" does not exist.", key));
+                    return null;
+                }
+
+                // Values come back as strings whatever their registry type; a missing value gives
+                // null.
+                return (r.GetValue(value) != null) ? r.GetValue(value).ToString() : null;
             }
-            
-            // Values come back as strings whatever their registry type; a missing value gives
-            // null.
-            return (r.GetValue(value) != null) ? r.GetValue(value).ToString() : null;
         }
 
         internal void SetValue(string key, object value)
@@ -65,16 +66,23 @@ namespace XRE
 
             string subKeyValue = split[split.Length - 1];
             string registryKey = key.Substring(0, key.Length - (subKeyValue.Length + 1)).Replace(':', '\\');
-            // Opened writable; a missing subkey is skipped silently instead of being created.
-            RegistryKey reg = rootKey.OpenSubKey(registryKey, true);
+            // Opened writable; a missing subkey or value is skipped silently instead of being created.
+            using (RegistryKey reg = rootKey.OpenSubKey(registryKey, true))
+            {
+                if (reg == null || reg.GetValue(subKeyValue) == null)
+                    return;
 
-            if (reg == null)
-                return;
-
-            // The existing value kind is reused, so only values that already exist can be written
-            // with their original type. A REG_SZ value is handed over as its text.
-            RegistryValueKind kind = reg.GetValueKind(subKeyValue);
-            reg.SetValue(subKeyValue, (kind == RegistryValueKind.String) ? Convert.ToString(value, CultureInfo.InvariantCulture) : value, kind);
+                // The existing value kind is reused, so only values that already exist can be written
+                // with their original type. A REG_SZ value is handed over as its text.
+                RegistryValueKind kind = reg.GetValueKind(subKeyValue);
+                // A number above the signed range of a DWORD or QWORD, as UInt and ULong show it, is
+                // stored as its bit pattern, e.g. 4294967295 as -1.
+                if (kind == RegistryValueKind.DWord && Convert.ToDecimal(value, CultureInfo.InvariantCulture) > int.MaxValue)
+                    value = unchecked((int)Convert.ToUInt32(value, CultureInfo.InvariantCulture));
+                else if (kind == RegistryValueKind.QWord && Convert.ToDecimal(value, CultureInfo.InvariantCulture) > long.MaxValue)
+                    value = unchecked((long)Convert.ToUInt64(value, CultureInfo.InvariantCulture));
+                reg.SetValue(subKeyValue, (kind == RegistryValueKind.String) ? Convert.ToString(value, CultureInfo.InvariantCulture) : value, kind);
+            }
         }
 
         public void WriteToRegistry(List<XRENode> nodes)
@@ -132,8 +140,8 @@ namespace XRE
             }
 
             // Everything after the first backslash is opened under the hive, for example
-            // "HKCU\Software\X" opens "Software\X".
-            string keyToOpen = fullKey.Substring(rootKey.Length + 1);
+            // "HKCU\Software\X" opens "Software\X"; a bare hive name opens the hive itself.
+            string keyToOpen = fullKey.Substring(Math.Min(rootKey.Length + 1, fullKey.Length));
             return rk.OpenSubKey(keyToOpen);
         }
     }

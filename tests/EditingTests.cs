@@ -53,6 +53,9 @@ namespace XRE.Tests
             Assert.Equal("b", Editor<ComboBox>(list).SelectedItem);
             Editor<ComboBox>(list).SelectedIndex = 2;
             Assert.Equal(2, list.XreNode.Values[0]);
+            NodeControl beyond = Row(XRENode.NodeType.LOV, "K:A", "a,b,c", "5");
+            Assert.Equal(-1, Editor<ComboBox>(beyond).SelectedIndex);
+            Assert.Equal("5", beyond.XreNode.Values[0]);
 
             NodeControl colour = Row(XRENode.NodeType.Color, "K:R,K:G,K:B", "", "1", "2", "3");
             PickColour(colour, Color.FromArgb(0x11, 0x22, 0x33));

@@ -19,10 +19,10 @@ namespace XRE.Tests
         internal readonly RegistryKey Key;
         internal readonly string XmlFile = Path.GetTempFileName();
 
-        internal TestSetup(string sections, bool hideDisclaimer = true)
+        internal TestSetup(string sections, bool hideDisclaimer = true, string settings = "")
         {
             Key = Registry.CurrentUser.CreateSubKey(KeyName);
-            File.WriteAllText(XmlFile, "<XRE><Settings><AppTitle>Test</AppTitle><RegistryRoot>HKCU\\" + KeyName + "</RegistryRoot>"
+            File.WriteAllText(XmlFile, "<XRE><Settings>" + settings + "<AppTitle>Test</AppTitle><RegistryRoot>HKCU\\" + KeyName + "</RegistryRoot>"
                 + "<HideDisclaimer>" + hideDisclaimer + "</HideDisclaimer></Settings><Sections>" + sections + "</Sections></XRE>");
         }
 

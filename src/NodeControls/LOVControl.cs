@@ -21,8 +21,9 @@ namespace XRE.NodeControls
 				}));
 			}
 			// The stored value is an item index, not the item text. A value outside the item range
-			// makes the combo box throw.
-			comboBox.SelectedIndex = Conversions.ToInt((xreNode.Values[0] ?? "0").ToString(), 0);
+			// selects nothing and stays as it is.
+			int index = Conversions.ToInt((xreNode.Values[0] ?? "0").ToString(), 0);
+			comboBox.SelectedIndex = (index >= 0 && index < comboBox.Items.Count) ? index : -1;
 			comboBox.SelectedIndexChanged += this.cbLov_SelectedIndexChanged;
 			base.BasePanel.Controls.Add(comboBox);
 			base.AssignToolTipTo(comboBox);

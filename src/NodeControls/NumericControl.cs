@@ -41,7 +41,9 @@ namespace XRE.NodeControls
 				numericUpDown.Minimum = (flag ? 0u : Conversions.ToUInt(xreNode.Minimum, 0u));
 				numericUpDown.Maximum = (flag2 ? uint.MaxValue : Conversions.ToUInt(xreNode.Maximum, 0u));
 				numericUpDown.Increment = Conversions.ToUInt(xreNode.Increment, 0u);
-				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToUInt(text, 0u) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
+				// A DWORD comes back signed, so signed text is read as its bit pattern, e.g. -1 as
+				// 4294967295; ULong does the same with a QWORD.
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToUInt(text, unchecked((uint)Conversions.ToInt(text, 0))) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
 				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, 50), 40, base.DefaultControlWidth);
 				break;
 			case XRENode.NodeType.Long:
@@ -57,7 +59,7 @@ namespace XRE.NodeControls
 				numericUpDown.Minimum = (flag ? 0uL : Conversions.ToULong(xreNode.Minimum, 0uL));
 				numericUpDown.Maximum = (flag2 ? 18446744073709551615uL : Conversions.ToULong(xreNode.Maximum, 0uL));
 				numericUpDown.Increment = Conversions.ToULong(xreNode.Increment, 0uL);
-				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToULong(text, 0uL) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
+				numericUpDown.Value = Utilities.Clamp<decimal>(Conversions.ToULong(text, unchecked((ulong)Conversions.ToLong(text, 0L))) * this.multiplier, numericUpDown.Minimum, numericUpDown.Maximum);
 				numericUpDown.Width = Utilities.Clamp<int>(Conversions.ToInt(xreNode.Width, base.DefaultControlWidth), 40, base.DefaultControlWidth);
 				break;
 			case XRENode.NodeType.Float:
