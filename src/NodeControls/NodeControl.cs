@@ -24,7 +24,7 @@ namespace XRE.NodeControls
 
 		private int defaultControlWidth;
 
-		private string toolTip = null;
+		private string toolTipText = null;
 
 		private XRENode xreNode;
 
@@ -45,30 +45,29 @@ namespace XRE.NodeControls
 			this.xreNode = xreNode;
 			this.basePanel = new Panel();
 			// Uses the parent width at construction time; the row is not resized afterwards.
-			this.basePanel.Bounds = new System.Drawing.Rectangle(0, NodeControl.yPos, parent.Width, 35);
-			Label label = new Label();
+			this.basePanel.Bounds = new System.Drawing.Rectangle(0, NodeControl.yPos, parent.Width, panelHeight);
+			Label separator = new Label();
 			// A one-pixel grey line along the bottom edge of the panel acts as the row separator.
-			label.Bounds = new System.Drawing.Rectangle(0, 34, parent.Width, 1);
-			label.AutoSize = false;
-			label.BackColor = System.Drawing.Color.LightGray;
-			this.basePanel.Controls.Add(label);
-			Label label2 = new Label();
+			separator.Bounds = new System.Drawing.Rectangle(0, panelHeight - 1, parent.Width, 1);
+			separator.AutoSize = false;
+			separator.BackColor = System.Drawing.Color.LightGray;
+			this.basePanel.Controls.Add(separator);
+			Label infoIcon = new Label();
 			if (!string.IsNullOrWhiteSpace(xreNode.Hint))
 			{
 				// The tooltip must be set before any AssignToolTipTo call, which does nothing
 				// while it is empty.
-				this.toolTip = xreNode.Hint;
-				label2.AutoSize = false;
-				label2.Bounds = new System.Drawing.Rectangle(this.basePanel.Width - 16, 9, 16, 16);
-				label2.Image = Resources.Info;
-				label2.BringToFront();
-				this.basePanel.Controls.Add(label2);
-				this.toolTip = xreNode.Hint;
-				this.AssignToolTipTo(label2);
+				this.toolTipText = xreNode.Hint;
+				infoIcon.AutoSize = false;
+				infoIcon.Bounds = new System.Drawing.Rectangle(this.basePanel.Width - 16, 9, 16, 16);
+				infoIcon.Image = Resources.Info;
+				infoIcon.BringToFront();
+				this.basePanel.Controls.Add(infoIcon);
+				this.AssignToolTipTo(infoIcon);
 				this.AssignToolTipTo(this.basePanel);
 			}
 			this.nameLabel = new Label();
-			this.nameLabel.Bounds = new System.Drawing.Rectangle(0, 6, 160, 20);
+			this.nameLabel.Bounds = new System.Drawing.Rectangle(0, 6, labelWidth, 20);
 			this.nameLabel.TextAlign = ContentAlignment.MiddleRight;
 			this.nameLabel.Text = xreNode.Name;
 			this.nameLabel.BackColor = System.Drawing.Color.Transparent;
@@ -77,14 +76,14 @@ namespace XRE.NodeControls
 			// The image is drawn only when the file exists; a missing file is skipped silently.
 			if (!string.IsNullOrWhiteSpace(xreNode.ImageName) && File.Exists(xreNode.ImageName))
 			{
-				Label label3 = new Label();
-				label3.Image = new Bitmap(xreNode.ImageName);
-				label3.Bounds = new System.Drawing.Rectangle(this.basePanel.Width - 80, 2, 80, 30);
-				this.basePanel.Controls.Add(label3);
-				this.AssignToolTipTo(label3);
+				Label image = new Label();
+				image.Image = new Bitmap(xreNode.ImageName);
+				image.Bounds = new System.Drawing.Rectangle(this.basePanel.Width - imageWidth, 2, imageWidth, imageHeight);
+				this.basePanel.Controls.Add(image);
+				this.AssignToolTipTo(image);
 			}
 			// Space left for the editor: e.g. a 500-pixel row gives 500-80-180-10 = 230.
-			this.defaultControlWidth = this.basePanel.Width - 80 - 180 - 10;
+			this.defaultControlWidth = this.basePanel.Width - imageWidth - labelEnd - rightPadding;
 			parent.Controls.Add(this.basePanel);
 		}
 
@@ -123,11 +122,11 @@ namespace XRE.NodeControls
 
 		internal void AssignToolTipTo(Control control)
 		{
-			if (!string.IsNullOrWhiteSpace(this.toolTip))
+			if (!string.IsNullOrWhiteSpace(this.toolTipText))
 			{
 				// A new ToolTip is created for every control that receives one.
 				ToolTip toolTip = new ToolTip();
-				toolTip.SetToolTip(control, this.toolTip);
+				toolTip.SetToolTip(control, this.toolTipText);
 			}
 		}
 
@@ -151,7 +150,7 @@ namespace XRE.NodeControls
 		{
 			get
 			{
-				return 180;
+				return labelEnd;
 			}
 		}
 
@@ -159,7 +158,7 @@ namespace XRE.NodeControls
 		{
 			get
 			{
-				return 10;
+				return rightPadding;
 			}
 		}
 
