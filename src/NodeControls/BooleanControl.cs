@@ -12,10 +12,10 @@ namespace XRE.NodeControls
 			CheckBox checkBox = new CheckBox();
 			checkBox.AutoSize = true;
 			checkBox.Location = new Point(LabelEnd, 10);
-			bool flag = Conversions.ToBoolean((xreNode.Values[0] ?? "false").ToString(), false);
+			bool value = Conversions.ToBoolean((xreNode.Values[0] ?? "false").ToString(), false);
 			// With "invert" the box shows the opposite of the stored value, e.g. stored false
 			// appears ticked.
-			checkBox.Checked = (xreNode.Options.ToLower() == "invert" ? (!flag) : flag);
+			checkBox.Checked = (xreNode.Options.ToLower() == "invert" ? (!value) : value);
 			checkBox.CheckedChanged += this.checkBox_CheckedChanged;
 			base.BasePanel.Controls.Add(checkBox);
 			base.AssignToolTipTo(checkBox);
@@ -23,10 +23,10 @@ namespace XRE.NodeControls
 
 		private void checkBox_CheckedChanged(object sender, EventArgs e)
 		{
-			bool flag = ((CheckBox)sender).Checked;
+			bool isChecked = ((CheckBox)sender).Checked;
 			// Inverting again on write keeps the stored meaning consistent with how the value was
 			// read.
-			base.XreNode.Values[0] = (base.XreNode.Options.ToLower() == "invert" ? (!flag) : flag);
+			base.XreNode.Values[0] = (base.XreNode.Options.ToLower() == "invert" ? (!isChecked) : isChecked);
 		}
 	}
 }

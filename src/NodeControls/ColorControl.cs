@@ -11,27 +11,27 @@ namespace XRE.NodeControls
 	/// </summary>
 	internal class ColorControl : NodeControl
 	{
-		private Label label = null;
+		private Label hexLabel = null;
 
 		internal ColorControl(Control parent, XRENode xreNode) : base(parent, xreNode)
 		{
-			Label label = new Label();
-			label.Bounds = new Rectangle(LabelEnd, 4, 40, 25);
-			label.BackColor = Color.FromArgb(255, this.getColorValue());
-			label.Click += this.colorSwatchClick;
-			base.BasePanel.Controls.Add(label);
-			base.AssignToolTipTo(label);
-			Label label2 = new Label();
-			label2.Bounds = new Rectangle(LabelEnd - 1, 3, 42, 27);
-			label2.BackColor = Color.White;
-			base.BasePanel.Controls.Add(label2);
-			base.AssignToolTipTo(label2);
-			this.label = new Label();
-			this.label.Bounds = new Rectangle(label.Right + 10, 10, 60, 20);
-			this.label.Font = new Font("Consolas", 9f);
-			this.setLabelText(label.BackColor.ToArgb());
-			base.BasePanel.Controls.Add(this.label);
-			base.AssignToolTipTo(this.label);
+			Label swatch = new Label();
+			swatch.Bounds = new Rectangle(LabelEnd, 4, 40, 25);
+			swatch.BackColor = Color.FromArgb(255, this.getColorValue());
+			swatch.Click += this.colorSwatchClick;
+			base.BasePanel.Controls.Add(swatch);
+			base.AssignToolTipTo(swatch);
+			Label swatchFrame = new Label();
+			swatchFrame.Bounds = new Rectangle(LabelEnd - 1, 3, 42, 27);
+			swatchFrame.BackColor = Color.White;
+			base.BasePanel.Controls.Add(swatchFrame);
+			base.AssignToolTipTo(swatchFrame);
+			this.hexLabel = new Label();
+			this.hexLabel.Bounds = new Rectangle(swatch.Right + 10, 10, 60, 20);
+			this.hexLabel.Font = new Font("Consolas", 9f);
+			this.setLabelText(swatch.BackColor.ToArgb());
+			base.BasePanel.Controls.Add(this.hexLabel);
+			base.AssignToolTipTo(this.hexLabel);
 		}
 
 		private void colorSwatchClick(object sender, EventArgs e)
@@ -59,7 +59,7 @@ namespace XRE.NodeControls
 				if (base.XreNode.Options.ToLower() == "bgr")
 				{
 					Color color = Conversions.ToColor((base.XreNode.Values[0] ?? "0").ToString());
-					result = Color.FromArgb((int)color.A, (int)color.B, (int)color.G, (int)color.R);
+					result = Color.FromArgb(color.A, color.B, color.G, color.R);
 				}
 				else
 				{
@@ -100,7 +100,7 @@ namespace XRE.NodeControls
 				// 0x112233 is stored as 0x332211.
 				if (base.XreNode.Options.ToLower() == "bgr")
 				{
-					base.XreNode.Values[0] = Color.FromArgb((int)color.A, (int)color.B, (int)color.G, (int)color.R).ToArgb();
+					base.XreNode.Values[0] = Color.FromArgb(color.A, color.B, color.G, color.R).ToArgb();
 				}
 				else
 				{
@@ -136,7 +136,7 @@ namespace XRE.NodeControls
 		private void setLabelText(int color)
 		{
 			// Shows only the RGB part as hex; alpha is never displayed.
-			this.label.Text = "#" + Conversions.ToHex(color & 16777215, 0);
+			this.hexLabel.Text = "#" + Conversions.ToHex(color & 16777215, 0);
 		}
 	}
 }
