@@ -21,12 +21,12 @@ namespace XRE
                 throw new Exception(string.Format("Registry root key {0} does not exist.", rootKeyName));
         }
 
-        internal List<object> GetValues(string value)
+        internal List<object> GetValues(string entry)
         {
             List<object> items = new List<object>();
             // Each comma-separated location yields one entry, possibly null, so the list index
             // lines up with the position in the entry string.
-            foreach (string item in value.Split(','))
+            foreach (string item in entry.Split(','))
                 items.Add(GetValue(item));
 
             return items;
@@ -119,9 +119,9 @@ namespace XRE
 
         internal RegistryKey getRegistryKey(string fullKey)
         {
-            string rootKey = fullKey.Split('\\')[0];
+            string hiveName = fullKey.Split('\\')[0];
             RegistryKey rk;
-            switch (rootKey)
+            switch (hiveName)
             {
                 case "HKEY_CURRENT_USER":
                 case "HKCU":
@@ -141,7 +141,7 @@ namespace XRE
 
             // Everything after the first backslash is opened under the hive, for example
             // "HKCU\Software\X" opens "Software\X"; a bare hive name opens the hive itself.
-            string keyToOpen = fullKey.Substring(Math.Min(rootKey.Length + 1, fullKey.Length));
+            string keyToOpen = fullKey.Substring(Math.Min(hiveName.Length + 1, fullKey.Length));
             return rk.OpenSubKey(keyToOpen);
         }
     }
