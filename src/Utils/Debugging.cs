@@ -21,9 +21,9 @@ namespace XRE.Utils
 		public static void SetConsole(int xpos, int ypos, int width, int height)
 		{
 			AllocConsole();
-			// Passing zero width and height is harmless here because flag 1 (SWP_NOSIZE) keeps the
-			// size; only the position changes. The console must exist before it can be moved.
-			Debugging.SetWindowPos(Debugging.GetConsoleWindow(), 0, xpos, ypos, 0, 0, 1);
+			// Passing zero width and height is harmless here because SWP_NOSIZE keeps the size; only
+			// the position changes. The console must exist before it can be moved.
+			Debugging.SetWindowPos(Debugging.GetConsoleWindow(), 0, xpos, ypos, 0, 0, SWP_NOSIZE);
 			// Width and height are in character cells, not pixels, so they are sized separately
 			// from the window position.
 			Console.SetWindowSize(width, height);
