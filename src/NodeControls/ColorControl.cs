@@ -112,7 +112,7 @@ namespace XRE.NodeControls
 				base.XreNode.Values[0] = color.A;
 				// Masks off alpha, e.g. 0xFF112233 becomes 0x112233, since alpha is stored
 				// separately in the first value.
-				base.XreNode.Values[1] = (color.ToArgb() & 16777215);
+				base.XreNode.Values[1] = (color.ToArgb() & 0xFFFFFF);
 			}
 			else if (num == 3)
 			{
@@ -136,7 +136,7 @@ namespace XRE.NodeControls
 		private void setLabelText(int color)
 		{
 			// Shows only the RGB part as hex; alpha is never displayed.
-			this.hexLabel.Text = "#" + Conversions.ToHex(color & 16777215, 0);
+			this.hexLabel.Text = "#" + Conversions.ToHex(color & 0xFFFFFF, 0);
 		}
 	}
 }
